@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Media.Media3D;
 using Xunit;
@@ -51,6 +52,42 @@ namespace PlanetsAndOrbs.Tests
             Assert.Equal(0.2 * 0.5, filter.Y, 6);
             Assert.Equal(0.2 * 0.5, emission.X, 6);
             Assert.Equal(0.4 * 0.5, emission.Y, 6);
+        }
+
+        // gives the queued values first, so a test can choose a planet's north
+        class QueuedRandom : Random
+        {
+            readonly Queue<int> values_;
+            public QueuedRandom(params int[] values) { values_ = new Queue<int>(values); }
+            public override int Next(int maxValue)
+            {
+                return values_.Count > 0 ? values_.Dequeue() : base.Next(maxValue);
+            }
+        }
+
+        [Fact]
+        public void PlanetMapsItsFirstRowAtTheNorthPoleAndItsLastAtTheSouthPole()
+        {
+            var map = new Bitmap(4, 3);
+            Color[] rows = { Color.Red, Color.Lime, Color.Blue };
+            for (int y = 0; y < 3; ++y)
+                for (int x = 0; x < 4; ++x)
+                    map.SetPixel(x, y, rows[y]);
+            // north = (5 - 5, 25, 50 - 50), straight up
+            var planet = new Planet(new Vector3D(0, 0, 5), 1, map, new QueuedRandom(5, 25, 50));
+            Vector3D filter, emission;
+
+            var north = new Vector3D(1e-9, 1, 5);
+            var down = new Vector3D(0, -1, 0);
+            Assert.True(planet.trace(ref north, ref down, out filter, out emission));
+            Assert.Equal(1, emission.X, 6);
+            Assert.Equal(0, emission.Z, 6);
+
+            var south = new Vector3D(1e-9, -1, 5);
+            var up = new Vector3D(0, 1, 0);
+            Assert.True(planet.trace(ref south, ref up, out filter, out emission));
+            Assert.Equal(0, emission.X, 6);
+            Assert.Equal(1, emission.Z, 6);
         }
     }
 }
