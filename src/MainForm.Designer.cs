@@ -120,7 +120,7 @@ namespace PlanetsAndOrbs
             this.pbSkyColor.TabIndex = 7;
             this.pbSkyColor.Text = "Sky Color";
             this.pbSkyColor.UseVisualStyleBackColor = true;
-            this.pbSkyColor.Click += new System.EventHandler(this.pbSkyColor_Click);
+            this.pbSkyColor.Click += new System.EventHandler(this.pbSelectFog_Click);
             // 
             // pbRender
             // 
