@@ -75,7 +75,8 @@ namespace PlanetsAndOrbs
                     generated.SetPixel(x, y, renderer.render(dX, dY));
                 }
             }
-            picture.Image = generated;
+            // shown in RunWorkerCompleted, on the thread that owns the picture
+            e.Result = generated;
         }
 
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -86,6 +87,8 @@ namespace PlanetsAndOrbs
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pbRender.Text = "Start";
+            if (e.Error == null && e.Result != null)
+                picture.Image = (Image)e.Result;
         }
 
         private void pbHorizontColor_Click(object sender, EventArgs e)

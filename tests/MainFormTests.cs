@@ -30,11 +30,15 @@ namespace PlanetsAndOrbs.Tests
                     var pbRender = (Button)form.Controls.Find("pbRender", true)[0];
                     var picture = (PictureBox)form.Controls.Find("picture", true)[0];
 
+                    // the picture is to be repainted from this, its own thread
+                    var shownOnOwnThread = false;
+                    picture.Invalidated += (s, e) => shownOnOwnThread = !picture.InvokeRequired;
                     pbRender.PerformClick();
                     Assert.Equal("Stop", pbRender.Text);
                     PumpUntilDone(pbRender);
                     var rendered = picture.Image;
                     Assert.NotNull(rendered);
+                    Assert.True(shownOnOwnThread);
 
                     pbRender.PerformClick();
                     Assert.Equal("Stop", pbRender.Text);
