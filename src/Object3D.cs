@@ -304,12 +304,13 @@ namespace PlanetsAndOrbs
         public override bool trace(ref Vector3D origin, ref Vector3D direction, 
                 out Vector3D filter, out Vector3D emission)
         {
-            filter = new Vector3D();
             Vector3D normalized = Vector3D.Subtract(center_, origin);
             normalized = Vector3D.Divide(normalized, radius_);
             float cos = (float)Vector3D.DotProduct(normalized, direction);
+            // The ray goes on through the glass in its own direction, filtered by the angle.
+            filter = Vector3D.Multiply(filter_, cos);
             emission = Vector3D.Multiply(emission_, cos);
-            return true;
+            return false;
         }
     }
 

@@ -54,6 +54,24 @@ namespace PlanetsAndOrbs.Tests
             Assert.Equal(0.4 * 0.5, emission.Y, 6);
         }
 
+        [Fact]
+        public void GlassSphereLetsTheRayThroughFilteredByTheAngle()
+        {
+            var glass = new GlassSphere(new Vector3D(0, 0, 5), 1,
+                Color.FromArgb(255, 102, 51, 0), Color.FromArgb(255, 51, 102, 0));
+            // hit at 60 degrees from the normal: cos 60 = 0.5
+            var hit = new Vector3D(0, -Math.Sqrt(0.75), 4.5);
+            var ray = Forward;
+            Vector3D filter, emission;
+            Assert.False(glass.trace(ref hit, ref ray, out filter, out emission));
+
+            Assert.Equal(Forward, ray);
+            Assert.Equal(0.4 * 0.5, filter.X, 6);
+            Assert.Equal(0.2 * 0.5, filter.Y, 6);
+            Assert.Equal(0.2 * 0.5, emission.X, 6);
+            Assert.Equal(0.4 * 0.5, emission.Y, 6);
+        }
+
         // gives the queued values first, so a test can choose a planet's north
         class QueuedRandom : Random
         {
