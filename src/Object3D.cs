@@ -157,7 +157,9 @@ namespace PlanetsAndOrbs
             int yPixel = (int)( (skyImage_.Height-1) * (1.0 - ray.Y) );
             // ray of light projected to xz plane
             Vector3D projected = new Vector3D(ray.X, 0, ray.Z);
-            projected.Normalize();
+            // A ray straight up has no projection; any column then lies at the top.
+            if (projected.LengthSquared > 0)
+                projected.Normalize();
 
             double angle;       // angle from 0 to 2*PI
             // Asin is taken of the smaller component, which stays within about 0.707, and the

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Media.Media3D;
 using Xunit;
 
 namespace PlanetsAndOrbs.Tests
@@ -56,6 +57,12 @@ namespace PlanetsAndOrbs.Tests
             renderer.SkyImage = sky;
             renderer.regenerateObjects(0, new Random(1));
             AssertColor(Color.FromArgb(10, 200, 30), renderer.render(0, -Math.PI / 2));
+            // a ray exactly straight up, as a mirror can send it, reads the top row too
+            var origin = new Vector3D();
+            var up = new Vector3D(0, 1, 0);
+            Vector3D filter, emission;
+            Assert.True(new ImageWorld(sky).trace(ref origin, ref up, out filter, out emission));
+            Assert.Equal(200 / 255.0, emission.Y, 6);
 
             renderer.SkyImage = null;
             renderer.regenerateObjects(0, new Random(1));
