@@ -48,6 +48,10 @@ namespace PlanetsAndOrbs
             Bitmap moonMap = new System.Drawing.Bitmap("moon.jpg");
             Bitmap earthMap = new System.Drawing.Bitmap("earth.png");
             Bitmap marsMap = new System.Drawing.Bitmap("mars.jpg");
+            // The previous scene's maps are released once the new ones are loaded.
+            foreach (Bitmap map in maps_)
+                map.Dispose();
+            maps_ = new Bitmap[] { moonMap, earthMap, marsMap };
 
             // The world must be in the list so every ray hits something. A set sky image takes
             // precedence over the colours.
@@ -181,6 +185,8 @@ namespace PlanetsAndOrbs
         // list of objects to trace - we'll traverse all of them recursively.
         // this is good only for little object count
         private List<Object3D> objects_=new List<Object3D>();
+        // planet maps of the current scene
+        private Bitmap[] maps_ = new Bitmap[0];
 
         public PixelRenderer()
         {
