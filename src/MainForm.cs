@@ -69,7 +69,10 @@ namespace PlanetsAndOrbs
                     // A cancelled render returns before assigning the image, so the previous
                     // picture remains.
                     if (backgroundWorker.CancellationPending)
+                    {
+                        generated.Dispose();
                         return;
+                    }
                     // horizontal when 0
                     double dX = (x - halfX) * pixelCoef;
                     generated.SetPixel(x, y, renderer.render(dX, dY));
