@@ -51,14 +51,14 @@ namespace PlanetsAndOrbs
         {
             // do rendering
             int width = picture.Width;
-            int heigth = picture.Height;
-            Bitmap generated = new Bitmap(width, heigth);
+            int height = picture.Height;
+            Bitmap generated = new Bitmap(width, height);
             int halfX = width / 2;
-            int halfY = heigth / 2;
+            int halfY = height / 2;
             // Height rows span PI/2, and columns use the same step. Example: 313 rows give about
             // 0.005 rad per pixel.
-            double pixelCoef = Math.PI / 2.0 / heigth;  // PI/2 - is a viewing angle
-            for (int y=0; y<heigth; ++y)
+            double pixelCoef = Math.PI / 2.0 / height;  // PI/2 - is a viewing angle
+            for (int y=0; y<height; ++y)
             {
                 // Reports the row index, not a percentage. It stays within the progress range
                 // 0..Height-1.
