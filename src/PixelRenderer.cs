@@ -120,7 +120,7 @@ namespace PlanetsAndOrbs
                 tmp * Math.Cos(x)
             );
 
-            Object3D lhs = null;            // object that we'll trace
+            Object3D lastHit = null;            // object that we'll trace
             Vector3D vAttenuation = new Vector3D(1,1,1);    // attenuation vector
             Vector3D vEmission = new Vector3D(0,0,0);        // emission color vector
 
@@ -142,7 +142,7 @@ namespace PlanetsAndOrbs
                 {
                     // Skipping the object just left stops a ray from re-hitting its own surface at
                     // distance about 0.
-                    if (o == lhs)   // don't hit yourself
+                    if (o == lastHit)   // don't hit yourself
                         continue;
 
                     distance = o.distance(vPos, vDir);
@@ -156,9 +156,9 @@ namespace PlanetsAndOrbs
 
                 // The world always reports a distance and always ends the ray, so a closest object
                 // is always found.
-                lhs = closestObject;
+                lastHit = closestObject;
                 vPos += vDir * closestDistance;
-                if (lhs.trace(ref(vPos), ref(vDir), out(vFilter), out(vLight)))
+                if (lastHit.trace(ref(vPos), ref(vDir), out(vFilter), out(vLight)))
                 {
                     Vector3D total = new Vector3D(
                         vAttenuation.X * vLight.X,
