@@ -105,10 +105,8 @@ namespace PlanetsAndOrbs
         {
             // view point - our cobol coder - with no applet skills. Just do what 
             // manager told him, and wait for new tasks
-            Vector3D vPos = new Vector3D();
-
             // Vector3D is a struct, so moving vPos leaves the view point unchanged.
-            vPos = vViewPoint_;
+            Vector3D vPos = vViewPoint_;
 
             // our focal point
             double tmp = Math.Cos(y);
