@@ -1,5 +1,4 @@
 using System;
-using System.Media;
 using System.Windows.Media.Media3D;
 using System.Drawing;
 using System.Collections.Generic;
@@ -197,7 +196,7 @@ namespace PlanetsAndOrbs
 
         public Sphere(Vector3D center, double radius)
         {
-            center_ = new Vector3D(center.X, center.Y, center.Z);
+            center_ = center;
             radius_ = radius;
         }
 
